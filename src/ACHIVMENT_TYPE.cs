@@ -1,0 +1,47 @@
+/// <summary>
+/// Achievements are referred to by their position in this list, so adding entries in the middle
+/// shifts the later values.
+/// </summary>
+public enum ACHIVMENT_TYPE
+{
+	VeryFirst,
+	SecondSight,
+	JazzItUp,
+	SafetyFirst,
+	NoRisk,
+	SeeIt,
+	WorldHD,
+	HolyLight,
+	MagnetWorks,
+	MoneyMoney,
+	DamnIt,
+	RoadSide,
+	IntheWay,
+	GotYou,
+	KickAss,
+	SpeedDevil,
+	OhWind,
+	NoSpeeding,
+	DriverNovice,
+	DriverPro,
+	DriverMaster,
+	JoyRide,
+	DriveSafely,
+	DriveTired,
+	HittheRoad,
+	Ohboy,
+	KickBack,
+	Play24_7,
+	ForaChange,
+	DarkKnight,
+	HotSand,
+	SilverStar,
+	RoseFlame,
+	SnowWhite,
+	BlueBird,
+	BigGarage,
+	BuildWealth,
+	SuperSaving,
+	Chipin,
+	Spender
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class CarStoreRotate : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Degrees per second around the world up axis, so the spin speed does not depend on frame
+		// rate.
+		transform.Rotate(Vector3.up, 50 * Time.deltaTime);
+	}
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+
+/// <summary>
+/// Statistics slots: 0 distance, 1 play time, 2 Hide items, 3 Shield items, 4 gold spent.
+/// </summary>
+public class StatisticsSystem
+{
+	
+	public static void onDistanceUpdate(float deltaDistance)
+	{
+		GameData.statistics[0] += deltaDistance;
+	}
+
+	public static void onPlayTimeUpdate(float deltaTime)
+	{
+		GameData.statistics[1] += deltaTime;
+
+	}
+
+	public static void onUseItem(GameProp.Type itemType)
+	{
+		// Other item types are not counted.
+		if(itemType == GameProp.Type.Hide)
+		{
+			GameData.statistics[2]++;
+
+		}else if(itemType == GameProp.Type.Shield)
+		{
+			GameData.statistics[3]++;
+
+		}
+
+	}
+
+	public static void onUseGold(int count)
+	{
+		GameData.statistics[4] += count;
+
+	}
+
+	
+}
