@@ -426,12 +426,12 @@ public class AchievementsSystem
 	}
 
 	/// <summary>
-	/// Only Hide and Gold items count toward JazzItUp; the shield and fog lamp totals are checked
+	/// Only Hide and DriveFog items count toward JazzItUp; the shield and fog lamp totals are checked
 	/// for every item type.
 	/// </summary>
 	public static void onUseItem(GameProp.Type itemType)
 	{
-		if (itemType == GameProp.Type.Hide || itemType == GameProp.Type.Gold)
+		if (itemType == GameProp.Type.Hide || itemType == GameProp.Type.DriveFog)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.JazzItUp);
 		}

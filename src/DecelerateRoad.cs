@@ -10,6 +10,7 @@ public class DecelerateRoad : AccelerateRoad {
 			// Play.
 			if(GameState.state == GameState.State.Play && isCarIn()) {
 				carCtrl.currentCar.extremeSlowDown();
+				EventManager.onEnterDecelerateRoad();
 			}
 			
 			if(!GameController.isUseFixedUpdate && GameState.state != GameState.State.Pause) {

@@ -97,6 +97,10 @@ public class Fog : MonoBehaviour {
 		gameObject.SetActive(true);
 		timeFlag = timeToLive;
 		setState(State_Showing);
+		if (GameData.isFirstShowFog && driveFogHint == null) {
+			driveFogHint = (GameObject)Instantiate(driveFogHintTemplate);
+			driveFogHint.GetComponent<Animation>().Play("UseDriveFogHint_Show");
+		}
 	}
 	
 	public void hide(bool isUseItem) {

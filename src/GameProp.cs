@@ -52,9 +52,9 @@ public class GameProp : MonoBehaviour {
 	}
 
 	public void init(){
-		if (!GameData.achivements [(int)ACHIVMENT_TYPE.BUY_FIRST_ITEM]) {
+		if (!GameData.achivements [(int)ACHIVMENT_TYPE.JazzItUp]) {
 			for(int i=0;i<propsInPack.Length;i++){
-				// Index 3 is Magnet, so a player without BUY_FIRST_ITEM starts with two of every
+				// Index 3 is Magnet, so a player without JazzItUp starts with two of every
 				// prop except Magnet.
 				if(i != 3){
 					propsInPack[i] = 2;

@@ -82,9 +82,9 @@ public class RoadBlock : RoadEx
         if (laneType == 1)
             laneType = 2;
 
-        AiCreator.limitLane = laneType;
+        AiMap.limitLane = laneType;
 
-        AiCreator.isTwoLanes = true;
+        AiMap.isTwoLanes = true;
         // Random.Range with ints excludes the upper bound, hence the +1: 5..20 boxes, at most the
         // 20 created in Start.
         sideBoxCount = Random.Range(minSideBoxCount, maxSideBoxCount + 1);
@@ -115,6 +115,8 @@ public class RoadBlock : RoadEx
                 hideOtherBoxes(sideBoxes_R, sideBoxCount);
             }
         }
+
+        warningObjectHandle = Instantiate(blockIndex == 0 ? warningObject_L : warningObject_R) as GameObject;
 
         aiCtrl.onRoadBlockEnter();
 
@@ -172,7 +174,7 @@ public class RoadBlock : RoadEx
 
         // Reset the AI lane state before base state is cleared elsewhere; base.hide already set
         // limitLane to -1.
-        AiCreator.isTwoLanes = false;
+        AiMap.isTwoLanes = false;
 
         aiCtrl.onRoadBlockExit();
 

@@ -24,7 +24,7 @@ public class RoadEx : MonoBehaviour
 
         gameObject.SetActive(false);
 
-        AiCreator.limitLane = -1;
+        AiMap.limitLane = -1;
         isShow = false;
 
         currentRoadEx = null;

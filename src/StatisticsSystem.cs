@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Statistics slots: 0 distance, 1 play time, 2 Hide items, 3 Shield items, 4 gold spent.
+/// Statistics slots: 0 distance, 1 play time, 2 Hide items, 3 DriveFog items, 4 gold spent.
 /// </summary>
 public class StatisticsSystem
 {
@@ -24,7 +24,7 @@ public class StatisticsSystem
 		{
 			GameData.statistics[2]++;
 
-		}else if(itemType == GameProp.Type.Shield)
+		}else if(itemType == GameProp.Type.DriveFog)
 		{
 			GameData.statistics[3]++;
 

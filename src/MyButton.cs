@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// A button on a GUITexture. MyButtonContainer hands it the methods that draw each look.
+/// </summary>
+public class MyButton : MonoBehaviour {
+	public delegate void ButtonMethod(int id);
+
+	public int id;
+	public ButtonState state;
+	public Vector2 activedScale = new Vector2(1, 1);	// the parts' scale while pressed
+	public Color activedColor = Color.gray;				// the parts' colour while pressed
+	public Color normalColor = Color.white;
+	public bool isClick;								// set on release, cleared by the reader
+
+	public ButtonMethod normalMethod;
+	public ButtonMethod activedMethod;
+	public ButtonMethod disableMethod;
+
+	private bool isPressed;
+
+	void Update () {
+		// A disabled button only shows its disabled look.
+		if (state == ButtonState.Disable) {
+			disableMethod(id);
+			return;
+		}
+		if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition)) {
+			isPressed = true;
+			activedMethod(id);
+		}
+		// The release counts as a click wherever the mouse is.
+		if (Input.GetMouseButtonUp(0) && isPressed) {
+			isPressed = false;
+			normalMethod(id);
+			isClick = true;
+		}
+	}
+}

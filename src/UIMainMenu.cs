@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class UIMainMenu : UIBase {
+	public void show () {
+		gameObject.SetActive(true);
+	}
+}

@@ -1,0 +1,11 @@
+// Stand-in for NGUI's TweenPosition: tweens the local position.
+using UnityEngine;
+
+public class TweenPosition : UITweener {
+	public Vector3 from;
+	public Vector3 to;
+
+	protected override void Apply(float factor) {
+		transform.localPosition = from * (1f - factor) + to * factor;
+	}
+}

@@ -1,0 +1,22 @@
+// Stand-in for NGUI's UIEventListener: an OnClick message on its object calls onClick.
+using UnityEngine;
+
+public class UIEventListener : MonoBehaviour {
+	public delegate void VoidDelegate(GameObject go);
+
+	public VoidDelegate onClick;
+
+	public static UIEventListener Get(GameObject go) {
+		UIEventListener listener = go.GetComponent<UIEventListener>();
+		if (listener == null) {
+			listener = go.AddComponent<UIEventListener>();
+		}
+		return listener;
+	}
+
+	private void OnClick() {
+		if (onClick != null) {
+			onClick(gameObject);
+		}
+	}
+}
