@@ -1,9 +1,13 @@
 // Stand-in for UnityEngine.GUI: draws are recorded in Host.draws; a button is pressed when the
-// host's click of this frame lies in its rect.
+// host's click of this frame lies in its rect (the first such button takes it).
 namespace UnityEngine {
 	public static class GUI {
 		public static bool Button(Rect position, string text) {
-			return Host.click.HasValue && position.Contains(Host.click.Value);
+			if (Host.click.HasValue && position.Contains(Host.click.Value)) {
+				Host.click = null;	// the first button takes the click
+				return true;
+			}
+			return false;
 		}
 
 		public static void DrawTexture(Rect position, Texture image) {
