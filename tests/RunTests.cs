@@ -39,6 +39,7 @@ public class RunTests : GameTest {
 		play();
 		UIPlaying.score = 300;
 		over();
+		// DamnIt 100 + VeryFirst 50
 		Assert.Equal(150, GameData.goldAmounts);
 		u.saveMe();
 		u.uiSaveMe.btYeah.SendMessage("OnClick");
@@ -48,6 +49,7 @@ public class RunTests : GameTest {
 		Assert.Equal(new[] { 450, 0 }, GameData.scores.Take(2));
 		// HolyLight 500 + 30 coins
 		Assert.Equal(680, GameData.goldAmounts);
+		// MagnetWorks 250, the revived run's coins not counted twice
 		AchievementsSystem.obtainAchievement(A.MagnetWorks);
 		Assert.Equal(930, GameData.goldAmounts);
 		play();
@@ -67,6 +69,7 @@ public class RunTests : GameTest {
 		Assert.Equal(100, UIPlaying.countCoins);
 		Assert.Equal(50, GameData.goldAmounts);
 		scene.gameCtrl.changeState(S.Over);
+		// run coins: OhWind 100, DamnIt 100, VeryFirst 50, MagnetWorks 250
 		AchievementsSystem.obtainAchievement(A.MagnetWorks);
 		Assert.Equal("500", u.uiGameOver.numCoins.text);
 		restart();
