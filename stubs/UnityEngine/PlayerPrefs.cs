@@ -1,5 +1,5 @@
 // Stand-in for UnityEngine.PlayerPrefs: values kept in a file under Application.persistentDataPath,
-// written at every change and read again after Host.Reset.
+// written by Save and read again after Host.Reset.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -44,7 +44,6 @@ namespace UnityEngine {
 
 		public static void SetString(string key, string value) {
 			load()[key] = value;
-			Save();
 		}
 
 		public static void SetInt(string key, int value) {

@@ -17,9 +17,6 @@ namespace UnityEngine {
 		// Places every texture in this atlas (rows of textures, tallest first, `padding` pixels
 		// apart), doubling the sides until they all fit; returns each one's rect in 0..1 units.
 		public Rect[] PackTextures(Texture2D[] textures, int padding) {
-			if (textures == null) {
-				textures = new Texture2D[0];
-			}
 			int count = textures.Length;
 			int[] w = new int[count];
 			int[] h = new int[count];
@@ -28,9 +25,6 @@ namespace UnityEngine {
 			int maxH = 1;
 			for (int i = 0; i < count; i++) {
 				Texture2D t = textures[i];
-				if (t == null) {
-					continue;
-				}
 				w[i] = Math.Max(0, t.width);
 				h[i] = Math.Max(0, t.height);
 				src[i] = t.pixels;
@@ -60,11 +54,9 @@ namespace UnityEngine {
 			pixels = new Color[sideW * sideH];
 			Rect[] rects = new Rect[count];
 			for (int i = 0; i < count; i++) {
-				if (src[i] != null) {
-					for (int y = 0; y < h[i]; y++) {
-						for (int x = 0; x < w[i]; x++) {
-							pixels[(py[i] + y) * sideW + px[i] + x] = src[i][y * w[i] + x];
-						}
+				for (int y = 0; y < h[i]; y++) {
+					for (int x = 0; x < w[i]; x++) {
+						pixels[(py[i] + y) * sideW + px[i] + x] = src[i][y * w[i] + x];
 					}
 				}
 				rects[i] = new Rect((float)px[i] / sideW, (float)py[i] / sideH, (float)w[i] / sideW, (float)h[i] / sideH);
