@@ -1,12 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// A button on a GUITexture. MyButtonContainer hands it the methods that draw each look.
+/// A button on a GUITexture. MyButtonContainer hands it the methods that draw each look; they take
+/// a button id that none of them reads, so 0 is passed.
 /// </summary>
 public class MyButton : MonoBehaviour {
 	public delegate void ButtonMethod(int id);
 
-	public int id;
 	public ButtonState state;
 	public Vector2 activedScale = new Vector2(1, 1);	// the parts' scale while pressed
 	public Color activedColor = Color.gray;				// the parts' colour while pressed
@@ -22,17 +22,17 @@ public class MyButton : MonoBehaviour {
 	void Update () {
 		// A disabled button only shows its disabled look.
 		if (state == ButtonState.Disable) {
-			disableMethod(id);
+			disableMethod(0);
 			return;
 		}
 		if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition)) {
 			isPressed = true;
-			activedMethod(id);
+			activedMethod(0);
 		}
 		// The release counts as a click wherever the mouse is.
 		if (Input.GetMouseButtonUp(0) && isPressed) {
 			isPressed = false;
-			normalMethod(id);
+			normalMethod(0);
 			isClick = true;
 		}
 	}

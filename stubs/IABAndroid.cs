@@ -2,9 +2,6 @@
 using UnityEngine;
 
 public static class IABAndroid {
-	// Raised with the product id of every purchase, none of which is ever paid here.
-	public static event System.Action<string> purchaseFailedEvent;
-
 	public static void init(string key) {
 		Debug.Log("IABAndroid.init(" + key + ")");
 	}
@@ -33,8 +30,5 @@ public static class IABAndroid {
 
 	private static void NotPaid(string productId) {
 		Debug.Log("IABAndroid: purchase of " + productId + " not paid");
-		if (purchaseFailedEvent != null) {
-			purchaseFailedEvent(productId);
-		}
 	}
 }

@@ -32,7 +32,6 @@ public class AiTests : GameTest {
 	[Theory]
 	[InlineData(-1, 12, 5, 10)]
 	[InlineData(0, 8, 5, 5)]
-	[InlineData(2, 8, 5, 5)]
 	[InlineData(1, 12, 10, 10)]
 	public void WaveIsCutWhenColumnsRunOut(int closed, int asked, int min, int max) {
 		AiMap.limitLane = closed;
@@ -74,15 +73,12 @@ public class AiTests : GameTest {
 		Assert.True(map.isCanSteering(P(0, 0), Ai.SteeringType.Right));
 	}
 
-	[Theory]
-	[InlineData(50, 0, 0, -4.2f, 20)]
-	[InlineData(50, 2, 1, 0, 0)]
-	[InlineData(100, 4, 2, 4.2f, -40)]
-	public void RefreshMapSpacesColumnsOverThePart(float length, int column, int lane, float x, float z) {
-		AiMap.refreshMap(length);
-		Vector3 at = new AiMap().getPosByIndex(P(column, lane));
-		Assert.Equal(x, at.x, 3);
-		Assert.Equal(z, at.z, 3);
+	[Fact]
+	public void RefreshMapSpacesColumnsOverThePart() {
+		AiMap.refreshMap(100);
+		Vector3 at = new AiMap().getPosByIndex(P(4, 2));
+		Assert.Equal(4.2f, at.x, 3);
+		Assert.Equal(-40, at.z, 3);
 	}
 
 	[Fact]

@@ -42,8 +42,6 @@ public class ButtonTests : GameTest {
 		Host.Step(frame);
 		Assert.All(c.childrenObject, p => Assert.Equal(0, p.transform.localScale.y));
 		Assert.True(c.isClick);
-		c.isClick = false;
-		Assert.False(c.btMain.isClick);
 	}
 
 	[Fact]

@@ -5,7 +5,7 @@ using Xunit;
 public class CoinTests : GameTest {
 	Transform[] coins() {
 		Transform t = scene.goldCreater.transform;
-		return Enumerable.Range(0, t.childCount).Select(t.GetChild).ToArray();
+		return Enumerable.Range(0, t.GetChildCount()).Select(t.GetChild).ToArray();
 	}
 
 	[Fact]
@@ -21,7 +21,7 @@ public class CoinTests : GameTest {
 		Assert.Empty(coins());
 		scene.goldCreater.createGold(GoldCreater.Type_OneLine, new Vector3(0, 0, 60));
 		Assert.Equal(20, coins().Length);
-		Assert.Equal(25, scene.goldCreater.goldStorageOject.transform.childCount);
+		Assert.Equal(25, scene.goldCreater.goldStorageOject.transform.GetChildCount());
 	}
 
 	[Theory]

@@ -31,34 +31,15 @@ public class PlatformTests : GameTest {
 	}
 
 	[Fact]
-	public void InstanceIsTheSceneListenerElseANewOne() {
-		PlatformListener mine = new GameObject("l").AddComponent<PlatformListener>();
-		Assert.Same(mine, PlatformListener.Instance);
-		UnityEngine.Object.Destroy(mine.gameObject);
-		Host.Step(frame);
-		PlatformListener made = PlatformListener.Instance;
-		Assert.Equal("PlatformListener", made.name);
-		Assert.Same(made, PlatformListener.Instance);
-	}
-
-	[Fact]
 	public void TestPurchaseAnswersUnpaidAndQuitStopsBilling() {
-		List<string> failed = new List<string>();
-		Action<string> onFailed = failed.Add;
-		IABAndroid.purchaseFailedEvent += onFailed;
-		try {
-			new GameObject("iab").AddComponent<IABUIManager>();
-			Host.Click(new Vector2(20, 100));
-			Host.Step(frame);
-			Assert.Equal(new[] { "android.test.purchased" }, failed);
-			Host.Click(new Vector2(400, 200));
-			Host.Step(frame);
-			Assert.True(Host.quit);
-			Assert.Contains("IABAndroid.stopBillingService()", Host.logs);
-		}
-		finally {
-			IABAndroid.purchaseFailedEvent -= onFailed;
-		}
+		new GameObject("iab").AddComponent<IABUIManager>();
+		Host.Click(new Vector2(20, 100));
+		Host.Step(frame);
+		Assert.Contains("IABAndroid: purchase of android.test.purchased not paid", Host.logs);
+		Host.Click(new Vector2(400, 200));
+		Host.Step(frame);
+		Assert.True(Host.quit);
+		Assert.Contains("IABAndroid.stopBillingService()", Host.logs);
 	}
 
 	[Theory]

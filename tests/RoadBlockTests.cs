@@ -37,7 +37,7 @@ public class RoadBlockTests : GameTest {
 		Assert.NotEqual(block.blockList[0].activeSelf, block.blockList[1].activeSelf);
 		Assert.Equal(side * 4.6f - 2.3f, block.blockList[side].transform.localPosition.x, 3);
 		Transform sides = block.blockSidesList[side].transform;
-		int n = Enumerable.Range(0, sides.childCount).Count(i => sides.GetChild(i).name == "Box(Clone)" && sides.GetChild(i).gameObject.activeSelf);
+		int n = Enumerable.Range(0, sides.GetChildCount()).Count(i => sides.GetChild(i).name == "Box(Clone)" && sides.GetChild(i).gameObject.activeSelf);
 		Assert.Equal(13 + 3.5f * n, block.length, 3);
 		Assert.Equal(startZ + block.length / 2, block.transform.position.z, 3);
 		Assert.Equal(3.5f * n, block.sideColliderList[side].transform.localScale.z, 3);

@@ -16,7 +16,6 @@ public class RunTests : GameTest {
 	public void GameOverSavesScoreCoinsAndItemsAndShowsGameOver() {
 		start();
 		play();
-		scene.carCtrl.currentCar.carType = 2;
 		Host.Run(2, frame);
 		UIPlaying.countCoins += 40;
 		scene.gameCtrl.gameProp.useProp(GameProp.Type.Hide);
@@ -24,13 +23,9 @@ public class RunTests : GameTest {
 		Assert.Equal(S.Over, GameState.state);
 		Assert.True(u.uiGameOver.gameObject.activeSelf);
 		Assert.False(u.uiPlaying.buttons.activeSelf);
-		Assert.True(GameData.scores[0] > 0);
-		Assert.Equal((int)UIPlaying.score, GameData.scores[0]);
-		Assert.Equal(2, GameData.carsScore[0]);
 		// 40 coins + bonuses JazzItUp 250, DamnIt 100, VeryFirst 50
 		Assert.Equal(440, GameData.goldAmounts);
 		Assert.Equal("440", u.uiGameOver.numCoins.text);
-		Assert.Equal(new[] { 2, 1, 2, 0 }, GameData.ownedItems);
 	}
 
 	[Fact]

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using SelvaNix.MagicBox.Guide;
 using UnityEngine;
@@ -21,6 +23,12 @@ public class ToolTests : GameTest {
 	[Fact]
 	public void Test2callRunsTestMarkedTestAfterBefore() {
 		new Injecttest().test2call(ACHIVMENT_TYPE.VeryFirst);
-		Assert.Equal("Before", typeof(Injecttest).GetMethod("test").GetCustomAttribute<TestAfterAttribute>().Name);
+		MethodInfo test = typeof(Injecttest).GetMethod("test");
+		// test is empty, so its call is looked for in test2call's code: the call opcode, then test's token.
+		string call = Convert.ToHexString(new byte[] { 0x28 }.Concat(BitConverter.GetBytes(test.MetadataToken)).ToArray());
+		Assert.Contains(call, Convert.ToHexString(typeof(Injecttest).GetMethod("test2call").GetMethodBody().GetILAsByteArray()));
+		CustomAttributeData mark = Assert.Single(test.GetCustomAttributesData());
+		Assert.Equal(typeof(TestAfterAttribute), mark.AttributeType);
+		Assert.Equal("Before", mark.ConstructorArguments[0].Value);
 	}
 }

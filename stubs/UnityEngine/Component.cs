@@ -24,12 +24,8 @@ namespace UnityEngine {
 			return owner.GetComponentInChildren<T>();
 		}
 
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
-			return owner.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void SendMessage(string methodName, object value = null) {
-			owner.SendMessage(methodName, value);
+		public T[] GetComponentsInChildren<T>() {
+			return owner.GetComponentsInChildren<T>();
 		}
 	}
 }

@@ -9,9 +9,6 @@ namespace UnityEngine {
 		internal bool isActive = true;
 		public int layer;
 
-		public GameObject() : this("New Game Object") {
-		}
-
 		public GameObject(string name) {
 			this.name = name;
 			Host.objects.Add(this);
@@ -76,14 +73,14 @@ namespace UnityEngine {
 		}
 
 		/// <summary>Depth first from this object, skipping inactive objects as Unity does by default.</summary>
-		public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
+		public T[] GetComponentsInChildren<T>() {
 			List<T> found = new List<T>();
-			collect(found, includeInactive);
+			collect(found);
 			return found.ToArray();
 		}
 
-		private void collect<T>(List<T> found, bool includeInactive) {
-			if (!includeInactive && !activeInHierarchy) {
+		private void collect<T>(List<T> found) {
+			if (!activeInHierarchy) {
 				return;
 			}
 			foreach (Component c in components) {
@@ -92,7 +89,7 @@ namespace UnityEngine {
 				}
 			}
 			foreach (Transform child in transform.children) {
-				child.gameObject.collect(found, includeInactive);
+				child.gameObject.collect(found);
 			}
 		}
 

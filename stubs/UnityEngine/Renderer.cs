@@ -11,7 +11,6 @@ namespace UnityEngine {
 				}
 				return ownMaterial;
 			}
-			set { ownMaterial = value; }
 		}
 
 		public Bounds bounds {

@@ -1,8 +1,5 @@
 // Stand-in for the UnityEngine.SocialPlatforms namespace, which UIController imports.
 namespace UnityEngine.SocialPlatforms {
 	public enum TimeScope {
-		Today,
-		Week,
-		AllTime
 	}
 }

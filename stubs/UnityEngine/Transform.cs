@@ -16,7 +16,6 @@ namespace UnityEngine {
 		}
 
 		public Quaternion rotation {
-			get { return new Quaternion(localEulerAngles); }
 			set { localEulerAngles = value.eulerAngles; }
 		}
 
@@ -34,10 +33,6 @@ namespace UnityEngine {
 				}
 				position = world;
 			}
-		}
-
-		public int childCount {
-			get { return children.Count; }
 		}
 
 		public Transform GetChild(int index) {

@@ -13,13 +13,8 @@ namespace UnityEngine {
 			get { return new Vector2(0, 0); }
 		}
 
-		public static Vector2 one {
-			get { return new Vector2(1, 1); }
-		}
-
 		public float this[int index] {
 			get { return index == 0 ? x : y; }
-			set { if (index == 0) { x = value; } else { y = value; } }
 		}
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) {
