@@ -17,12 +17,6 @@ public class Lane
 
 	public static int inLane (float pos)
 	{
-		int type = Right;
-		return type;
-	}
-
-	public static bool isInLane (int type, float pos)
-	{
 		int posType = 0;
 		// Each bound lies halfway between two lane centres. With TrackNum 3, pos <= -2.1 is Left
 		// and pos <= 2.1 is Middle. Anything past the last bound counts as 10.
@@ -49,6 +43,11 @@ public class Lane
 		} else {
 			posType = 10;
 		}
-		return posType == type;
+		return posType;
+	}
+
+	public static bool isInLane (int type, float pos)
+	{
+		return inLane (pos) == type;
 	}
 }

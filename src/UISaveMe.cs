@@ -118,6 +118,7 @@ public class UISaveMe : UIBase
 				isGameOver=false;
 				GameController.instance.gameProp.buyProp(GameProp.Type.Life, 1);
 				GameData.saveGoldAmounts(GameData.goldAmounts-UIStore.itmesPrice[2]);
+				EventManager.onUseGold(UIStore.itmesPrice[2]);
 				GameController.instance.gameProp.useProp(GameProp.Type.Life);
 				hide();
 			}

@@ -30,15 +30,26 @@ public class ButtonTests : GameTest {
 		Assert.All(c.childrenObject, p => Assert.Equal(colour, p.GetComponent<GUITexture>().color));
 	}
 
-	[Fact]
-	public void PressScalesPartsReleaseHidesThemAndClicks() {
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void PressScalesPartsReleaseHidesThemAndClicks(bool touch) {
 		MyButtonContainer c = make(ButtonActivedType.ChangeScale);
-		Host.MouseDown(new Vector2(10, 10));
+		if (touch) {
+			Host.SetPlatform(RuntimePlatform.Android);
+			Host.Touch(new Vector2(10, 10), TouchPhase.Began);
+		} else {
+			Host.MouseDown(new Vector2(10, 10));
+		}
 		Host.Step(frame);
 		Assert.Equal(2, c.childrenObject.Length);
 		Assert.All(c.childrenObject, p => Assert.Equal((1.2f, 1.3f, 1f), (p.transform.localScale.x, p.transform.localScale.y, p.transform.localScale.z)));
 		Assert.False(c.isClick);
-		Host.MouseUp(new Vector2(300, 300));
+		if (touch) {
+			Host.Touch(new Vector2(300, 300), TouchPhase.Ended);
+		} else {
+			Host.MouseUp(new Vector2(300, 300));
+		}
 		Host.Step(frame);
 		Assert.All(c.childrenObject, p => Assert.Equal(0, p.transform.localScale.y));
 		Assert.True(c.isClick);

@@ -36,6 +36,7 @@ public class SaveMeTests : GameTest {
 		Assert.Equal("You have 300 coin(s)", w.buyWindowDescribe.text);
 		w.btBuy.SendMessage("OnClick");
 		Assert.Equal(300 - UIStore.itmesPrice[2], GameData.goldAmounts);
+		Assert.Equal(UIStore.itmesPrice[2], GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount]);
 		Assert.Equal(0, lives);
 		Assert.Equal(S.Recover, GameState.state);
 	}

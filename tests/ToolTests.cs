@@ -9,7 +9,6 @@ using Xunit;
 public class ToolTests : GameTest {
 	[Fact]
 	public void AtlasToolPacksShowsAndSavesPng() {
-		Directory.CreateDirectory(Application.dataPath);
 		Tool_PackAtlaTextures tool = new GameObject("tool").AddComponent<Tool_PackAtlaTextures>();
 		tool.gameObject.AddComponent<GUITexture>();
 		tool.textureAtla = new Texture2D(1, 1);

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Input: what the host set for this frame.
+// Stand-in for UnityEngine.Input: what the host set for this frame. As in the engine, a frame
+// without mouse input reads the first touch as the mouse.
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -9,7 +10,16 @@ namespace UnityEngine {
 		internal static bool mouseUp;
 		internal static List<Touch> touches = new List<Touch>();
 
-		public static Vector3 mousePosition { get; internal set; }
+		private static Vector3 mouse;
+
+		public static Vector3 mousePosition {
+			get { return touchAsMouse ? (Vector3)touches[0].position : mouse; }
+			internal set { mouse = value; }
+		}
+
+		private static bool touchAsMouse {
+			get { return !(mouseDown || mouseHeld || mouseUp) && touches.Count > 0; }
+		}
 
 		public static int touchCount {
 			get { return touches.Count; }
@@ -20,15 +30,15 @@ namespace UnityEngine {
 		}
 
 		public static bool GetMouseButtonDown(int button) {
-			return button == 0 && mouseDown;
+			return button == 0 && (mouseDown || touchAsMouse && touches[0].phase == TouchPhase.Began);
 		}
 
 		public static bool GetMouseButton(int button) {
-			return button == 0 && (mouseDown || mouseHeld);
+			return button == 0 && (mouseDown || mouseHeld || touchAsMouse && touches[0].phase < TouchPhase.Ended);
 		}
 
 		public static bool GetMouseButtonUp(int button) {
-			return button == 0 && mouseUp;
+			return button == 0 && (mouseUp || touchAsMouse && touches[0].phase >= TouchPhase.Ended);
 		}
 
 		public static Touch GetTouch(int index) {

@@ -55,7 +55,6 @@ namespace UnityEngine {
 		}
 
 		public static void Save() {
-			Directory.CreateDirectory(Application.persistentDataPath);
 			List<string> lines = new List<string>();
 			foreach (KeyValuePair<string, string> pair in load()) {
 				lines.Add(pair.Key + "\t" + pair.Value);
