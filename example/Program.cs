@@ -27,7 +27,9 @@ public class Program {
 		Host.Run(8, frame);
 		Console.WriteLine("== after 8 s: coins " + UIPlaying.countCoins + ", distance " + (int)RoadController.distance + ", score " + (int)UIPlaying.score);
 
-		// The car crashes: the game offers to save the run, and the player declines with Exit.
+		// The car crashes (as the car's crash code would): the game offers to save the run, and the
+		// player declines with Exit.
+		scene.gameCtrl.changeState(GameState.State.Crash);
 		scene.uiCtrl.saveMe();
 		Host.Step(frame);
 		GameObject exit = scene.uiCtrl.uiSaveMe.windowYeahObject.activeSelf ? scene.uiCtrl.uiSaveMe.btExit_Yeah : scene.uiCtrl.uiSaveMe.btExit_Buy;

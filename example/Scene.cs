@@ -63,6 +63,10 @@ public class Scene {
 		uiCtrl.uiOptions = screen<UIOptions>("Options");
 		uiCtrl.uiPause = screen<UIPause>("Pause");
 		uiCtrl.uiReadyGo = screen<UIReadyGo>("ReadyGo");
+		// "Ready, Go!" zooms in over its tween's second, then the screen closes.
+		TweenScale zoom = make("Text", uiCtrl.uiReadyGo.gameObject).AddComponent<TweenScale>();
+		zoom.enabled = false;
+		zoom.from = Vector3.zero;
 
 		UIAchievements achievements = uiCtrl.uiAchievements = screen<UIAchievements>("Achievements");
 		achievements.uiCtrl = uiCtrl;

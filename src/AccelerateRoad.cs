@@ -8,6 +8,17 @@ public class AccelerateRoad : RoadEx {
 	private const float speedUp = 20;		// units per second, per second
 	private const float maxSpeedUp = 45;	// the zone speeds the car up to this at most
 
+	/// <summary>
+	/// Places the zone from startPos as RoadBlock places the block: it starts at startPos.
+	/// </summary>
+	public override bool show(Vector3 startPos) {
+		if(!base.show(startPos))
+			return false;
+
+		transform.position = new Vector3(0, 0, startPos.z + 0.5f * length);
+		return true;
+	}
+
 	// Update is called once per frame
 	void Update () {
 		if(GameState.state == GameState.State.UI) {

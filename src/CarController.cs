@@ -1,8 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Holds the car's speed (units per second; everything scrolls by it). While playing the car
-/// regains its top speed, and time at top speed is reported.
+/// Holds the car's speed (units per second; everything scrolls by it). While playing or recovering
+/// the car regains its top speed, and time at top speed is reported; a recovered car at top speed
+/// returns the run to Play. Paused it keeps its speed; in every other state it stands still.
 /// </summary>
 public class CarController : MonoBehaviour {
 	public static float carSpeed;
@@ -18,7 +19,7 @@ public class CarController : MonoBehaviour {
 	}
 
 	void Update () {
-		if (GameState.state == GameState.State.Play) {
+		if (GameState.state == GameState.State.Play || GameState.state == GameState.State.Recover) {
 			// Below top speed the car speeds up, above it (after an acceleration zone) it slows
 			// back down, by the same rate either way.
 			if (carSpeed < maxSpeed) {
@@ -31,7 +32,12 @@ public class CarController : MonoBehaviour {
 
 			if (carSpeed == maxSpeed) {
 				EventManager.onSpeedUpUpdate(MySmoothDeltaTime.deltaTime);
+				if (GameState.state == GameState.State.Recover) {
+					gameCtrl.changeState(GameState.State.Play);
+				}
 			}
+		} else if (GameState.state != GameState.State.Pause) {
+			carSpeed = 0;
 		}
 	}
 }

@@ -22,6 +22,11 @@ public class CoinTests : GameTest {
 		scene.goldCreater.createGold(GoldCreater.Type_OneLine, new Vector3(0, 0, 60));
 		Assert.Equal(20, coins().Length);
 		Assert.Equal(25, scene.goldCreater.goldStorageOject.transform.GetChildCount());
+		// The car crashes: it stands still, and no coin reaches it.
+		scene.gameCtrl.changeState(GameState.State.Crash);
+		Host.Run(8, frame);
+		Assert.Equal(20, coins().Length);
+		Assert.Equal(15, UIPlaying.countCoins);
 	}
 
 	[Theory]

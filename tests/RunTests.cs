@@ -20,6 +20,8 @@ public class RunTests : GameTest {
 		UIPlaying.countCoins += 40;
 		scene.gameCtrl.gameProp.useProp(GameProp.Type.Hide);
 		over();
+		Host.Step(frame);
+		Assert.Equal(0, CarController.carSpeed);
 		Assert.Equal(S.Over, GameState.state);
 		Assert.True(u.uiGameOver.gameObject.activeSelf);
 		Assert.False(u.uiPlaying.buttons.activeSelf);
@@ -133,6 +135,10 @@ public class RunTests : GameTest {
 		u.retry();
 		Assert.False(u.uiGameOver.gameObject.activeSelf);
 		Assert.True(u.uiReadyGo.gameObject.activeSelf);
+		Host.Run(0.9f, frame);
+		Assert.True(u.uiReadyGo.gameObject.activeSelf);
+		Host.Run(0.2f, frame);
+		Assert.False(u.uiReadyGo.gameObject.activeSelf);
 		GameData.saveGoldAmounts(70);
 		u.backToStore();
 		Assert.False(u.uiMainMenu.gameObject.activeSelf);

@@ -26,6 +26,10 @@ public class SaveMeTests : GameTest {
 		Assert.Equal(1, lives);
 		Assert.Equal(S.Recover, GameState.state);
 		Assert.False(w.gameObject.activeSelf);
+		// The car drives off again, and once at top speed the run goes on.
+		Host.Run(4, frame);
+		Assert.Equal(S.Play, GameState.state);
+		Assert.True(RoadController.distance > 0);
 	}
 
 	[Fact]
