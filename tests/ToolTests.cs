@@ -23,7 +23,8 @@ public class ToolTests : GameTest {
 	public void Test2callRunsTestMarkedTestAfterBefore() {
 		new Injecttest().test2call(ACHIVMENT_TYPE.VeryFirst);
 		MethodInfo test = typeof(Injecttest).GetMethod("test");
-		// test is empty, so its call is looked for in test2call's code: the call opcode, then test's token.
+		// test is empty, so its call is looked for in test2call's code: the call opcode, then test's
+		// token.
 		string call = Convert.ToHexString(new byte[] { 0x28 }.Concat(BitConverter.GetBytes(test.MetadataToken)).ToArray());
 		Assert.Contains(call, Convert.ToHexString(typeof(Injecttest).GetMethod("test2call").GetMethodBody().GetILAsByteArray()));
 		CustomAttributeData mark = Assert.Single(test.GetCustomAttributesData());
