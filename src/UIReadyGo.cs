@@ -12,10 +12,17 @@ public class UIReadyGo : UIBase {
 	}
 
 	void Update () {
-		// Hides itself once its tweens have finished; without tweens, at its first frame.
-		foreach (UITweener tween in GetComponentsInChildren<UITweener>()) {
-			if (tween.enabled) return;
+		// Hides itself once the tweens InitAwake found have finished; without tweens, at its first
+		// frame.
+		if (!isPlaying(TweenAp) && !isPlaying(TweenPs) && !isPlaying(TweenSs)) {
+			gameObject.SetActive(false);
 		}
-		gameObject.SetActive(false);
+	}
+
+	private bool isPlaying (UITweener[] tweens) {
+		foreach (UITweener tween in tweens) {
+			if (tween.enabled) return true;
+		}
+		return false;
 	}
 }
