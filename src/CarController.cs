@@ -3,7 +3,8 @@ using UnityEngine;
 /// <summary>
 /// Holds the car's speed (units per second; everything scrolls by it). While playing or recovering
 /// the car regains its top speed, and time at top speed is reported; a recovered car at top speed
-/// returns the run to Play. Paused it keeps its speed; in every other state it stands still.
+/// returns the run to Play. Paused it keeps its speed; in every other state it stands still, which
+/// restarts the time at top speed.
 /// </summary>
 public class CarController : MonoBehaviour {
 	public static float carSpeed;
@@ -38,6 +39,7 @@ public class CarController : MonoBehaviour {
 			}
 		} else if (GameState.state != GameState.State.Pause) {
 			carSpeed = 0;
+			EventManager.onSlowDownUpdate();
 		}
 	}
 }

@@ -8,7 +8,7 @@ public class CarStoreRotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Degrees per second around the world up axis, so the spin speed does not depend on frame
+		// Degrees per second around its own up axis, so the spin speed does not depend on frame
 		// rate.
 		transform.Rotate(Vector3.up, 50 * Time.deltaTime);
 	}

@@ -66,7 +66,7 @@ public class EventManager {
 	}
 	
 	/// <summary>
-	/// Both trackers receive the same per-frame delta, so their play-time totals advance together.
+	/// Statistics adds the delta to the play-time total first; achievements then check that total.
 	/// </summary>
 	public static void onPlayTimeUpdate(float deltaTime){
 		StatisticsSystem.onPlayTimeUpdate(deltaTime);

@@ -34,9 +34,9 @@ public class Fog : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The whole fade and timer pause while the game is in the UI state, so time spent in menus
-		// does not count toward the fog's lifetime.
-		if (GameState.state != GameState.State.UI) {
+		// The whole fade and timer pause while the game is in the UI or Pause state, so time spent in
+		// menus does not count toward the fog's lifetime.
+		if (GameState.state != GameState.State.UI && GameState.state != GameState.State.Pause) {
 			if (fogState == State_Showing) {
 				if(alphaUp()) {
 					setState(State_Showed);

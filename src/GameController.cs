@@ -58,6 +58,8 @@ public class GameController : MonoBehaviour {
 		}
 
 		if (newState == GameState.State.Prepare) {
+			// A new run starts with no item still active from the last one.
+			gameProp.reset();
 			EventManager.onGameStart();
 		} else if (newState == GameState.State.Over) {
 			EventManager.onGameOver();

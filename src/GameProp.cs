@@ -88,6 +88,10 @@ public class GameProp : MonoBehaviour {
 	}
 
 	void Update(){
+		// Items in use keep their time while the game is paused.
+		if(GameState.state == GameState.State.Pause){
+			return;
+		}
 		for(int i=0;i<propsInUsing.Length;i++){
 			// Counts down by frame time and clamps a slightly negative leftover to 0 on the next
 			// frame.

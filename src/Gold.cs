@@ -3,7 +3,8 @@ using UnityEngine;
 public class Gold : MonoBehaviour {
 
 	/// <summary>
-	/// A coin ahead of the car closer than 30 units along z starts homing when Magnet is active.
+	/// A coin whose z is below 30 (ahead of the car or just past it) starts homing when Magnet is
+	/// active.
 	/// </summary>
 	private const float distanceForGoldMagnet = 30;
 	private const float distanceToCarForCollision = 10;
@@ -85,9 +86,8 @@ public class Gold : MonoBehaviour {
 		// Same accelerating x term as goldMagnet but doubled, so it reaches the car's x in about
 		// 0.35 s.
 		x += MySmoothDeltaTime.deltaTime * (2 * countTime * deltaTrackX / goldMagnetTimeSqure) * 2;
-		// Moves toward the car's z at the speed fixed on entry; if deltaTrackZ is exactly 0 the
-		// sign division gives NaN.
-		z += MySmoothDeltaTime.deltaTime * (deltaTrackZ/Mathf.Abs(deltaTrackZ)) * Mathf.Abs(deltaZ / goldMagnetTime);
+		// Moves toward the car's z at the speed fixed on entry; a coin already at the car's z stays.
+		if (deltaTrackZ != 0) z += MySmoothDeltaTime.deltaTime * (deltaTrackZ/Mathf.Abs(deltaTrackZ)) * Mathf.Abs(deltaZ / goldMagnetTime);
 		gameObject.transform.position = new Vector3 (x, gameObject.transform.position.y, z);
 	}
 

@@ -18,12 +18,20 @@ public class MyButton : MonoBehaviour {
 	public ButtonMethod disableMethod;
 
 	private bool isPressed;
+	private bool isDisabled;
 
 	void Update () {
-		// A disabled button only shows its disabled look.
+		// A disabled button only shows its disabled look and drops a press; enabled again, it shows
+		// its normal look.
 		if (state == ButtonState.Disable) {
+			isPressed = false;
+			isDisabled = true;
 			disableMethod(0);
 			return;
+		}
+		if (isDisabled) {
+			isDisabled = false;
+			normalMethod(0);
 		}
 		if (Input.GetMouseButtonDown(0) && GetComponent<GUITexture>().HitTest(Input.mousePosition)) {
 			isPressed = true;

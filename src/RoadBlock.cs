@@ -172,8 +172,7 @@ public class RoadBlock : RoadEx
         if (!base.hide())
             return false;
 
-        // Reset the AI lane state before base state is cleared elsewhere; base.hide already set
-        // limitLane to -1.
+        // base.hide already set limitLane to -1; the two-lane rule ends with it.
         AiMap.isTwoLanes = false;
 
         aiCtrl.onRoadBlockExit();

@@ -98,8 +98,8 @@ public class UIBase : MonoBehaviour
     }
 
     /// <summary>
-    /// Covers every UIButton below this object, including inactive-parent rules of
-    /// GetComponentsInChildren which skips inactive children.
+    /// Covers every UIButton on an active object below this one; GetComponentsInChildren skips
+    /// inactive children.
     /// </summary>
     protected void SetButtonsEnable(bool enable)
     {

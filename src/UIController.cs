@@ -84,8 +84,9 @@ public class UIController : MonoBehaviour
 		
 		// Only the coins gained since the last save are added, so repeated saves within one run do
 		// not double count.
-		GameData.saveGoldAmounts(GameData.goldAmounts + (UIPlaying.countCoins - UIPlaying.countCoins_PreSave));
+		int newCoins = UIPlaying.countCoins - UIPlaying.countCoins_PreSave;
 		UIPlaying.countCoins_PreSave = UIPlaying.countCoins;
+		GameData.saveGoldAmounts(GameData.goldAmounts + newCoins);
 		GameData.saveOwnedItems(gameCtrl.gameProp.getPropsInPack());
 		
 		uiGameOver.show();
@@ -133,8 +134,9 @@ public class UIController : MonoBehaviour
 			if(GameState.state == GameState.State.Over)
 			{
 				uiGameOver.numCoins.text = UIPlaying.countCoins.ToString();
-				GameData.saveGoldAmounts(GameData.goldAmounts + (UIPlaying.countCoins - UIPlaying.countCoins_PreSave));
+				int newCoins = UIPlaying.countCoins - UIPlaying.countCoins_PreSave;
 				UIPlaying.countCoins_PreSave = UIPlaying.countCoins;
+				GameData.saveGoldAmounts(GameData.goldAmounts + newCoins);
 				GameData.saveData();
 			}
 		}
@@ -181,8 +183,9 @@ public class UIController : MonoBehaviour
 		// Coin delta and items are saved with the same since-last-save rule as gameOver.
 		GameData.saveStatistics();
 		
-		GameData.saveGoldAmounts(GameData.goldAmounts + (UIPlaying.countCoins - UIPlaying.countCoins_PreSave));
+		int newCoins = UIPlaying.countCoins - UIPlaying.countCoins_PreSave;
 		UIPlaying.countCoins_PreSave = UIPlaying.countCoins;
+		GameData.saveGoldAmounts(GameData.goldAmounts + newCoins);
 		GameData.saveOwnedItems(gameCtrl.gameProp.getPropsInPack());
 		GameData.saveData();
 	}

@@ -79,6 +79,7 @@ public class UIList : MonoBehaviour
             // Constant deceleration against the travel direction. From the 2000 px/s cap the list
             // glides about 1.33 s.
             this.velocityY -= this.realDeltaTime * (this.slowAccelerationInScreen * (float)this.velocitySign);
+            if (this.velocityY * (float)this.velocitySign < 0f) this.velocityY = 0f;
         }
         else
         {

@@ -46,9 +46,10 @@ public class UIPlaying : UIBase {
 	}
 
 	/// <summary>
-	/// A new run: score, coins and distance back to 0.
+	/// A new run: score, coins and distance back to 0, and no blood from the last crash.
 	/// </summary>
 	public void onResetRecord () {
+		blood.SetActive(false);
 		score = 0;
 		countCoins = 0;
 		countCoins_PreSave = 0;

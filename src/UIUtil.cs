@@ -9,7 +9,8 @@ public class UIUtil {
 
 	/// <summary>
 	/// Builds the text reversed, adding a comma after every third character from the right unless a
-	/// '+' comes before it, then reverses it back: "1234567" gives "1,234,567".
+	/// '+' or '/' comes before it, then reverses it back: "1234567" gives "1,234,567". Each number
+	/// of a fraction is counted on its own: "1000/300" gives "1,000/300".
 	/// </summary>
 	private static string addCommaToString(string source){
 		string retValue = string.Empty;
@@ -18,9 +19,12 @@ public class UIUtil {
 		while(index >= 0){
 			counter++;
 			retValue += source[index];
+			if(source[index] == '/'){
+				counter = 0;
+			}
 			if(counter == 3){
 				counter=0;
-				if(index-1>=0 && source[index-1]!='+'){
+				if(index-1>=0 && source[index-1]!='+' && source[index-1]!='/'){
 					retValue += ',';
 				}
 			}

@@ -52,6 +52,21 @@ public class AchievementsTests : GameTest {
 	}
 
 	[Fact]
+	public void TimeAtTopSpeedRestartsAfterACrash() {
+		listen();
+		play();
+		Host.Run(9, frame);
+		scene.gameCtrl.changeState(GameState.State.Crash);
+		Host.Run(1, frame);
+		scene.gameCtrl.changeState(GameState.State.Recover);
+		Host.Run(8, frame);
+		Assert.Equal(GameState.State.Play, GameState.state);
+		Assert.False(has(A.KickAss));
+		Host.Run(5, frame);
+		Assert.True(has(A.KickAss));
+	}
+
+	[Fact]
 	public void NewRunClearsRunFlags() {
 		start();
 		for (int i = 0; i < 99; i++) EventManager.onGetGoldUpdate();

@@ -73,5 +73,16 @@ public class ButtonTests : GameTest {
 		press(new Vector2(10, 10), new Vector2(10, 10));
 		looks(c, Color.gray);
 		Assert.False(c.isClick);
+		c.btMain.state = ButtonState.Normal;
+		Host.MouseDown(new Vector2(10, 10));
+		Host.Step(frame);
+		c.btMain.state = ButtonState.Disable;
+		Host.Step(frame);
+		c.btMain.state = ButtonState.Normal;
+		Host.Step(frame);
+		looks(c, Color.white);
+		// a press that was dropped while disabled does not click at a later release
+		press(new Vector2(200, 10), new Vector2(10, 10));
+		Assert.False(c.isClick);
 	}
 }

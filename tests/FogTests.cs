@@ -43,13 +43,16 @@ public class FogTests : GameTest {
 	}
 
 	[Fact]
-	public void FogIsFrozenInUIState() {
+	public void FogIsFrozenInUIAndPauseStates() {
 		build();
 		fog.show();
 		Host.Run(3, frame);
 		Assert.Equal(0, alpha);
 		play();
 		Host.Run(1, frame);
+		Assert.Equal(max / 2, alpha, 2);
+		scene.gameCtrl.changeState(GameState.State.Pause);
+		Host.Run(20, frame);
 		Assert.Equal(max / 2, alpha, 2);
 	}
 

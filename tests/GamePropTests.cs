@@ -21,6 +21,21 @@ public class GamePropTests : GameTest {
 	}
 
 	[Fact]
+	public void ItemKeepsItsTimeWhilePausedAndANewRunStartsWithNone() {
+		start();
+		play();
+		GameProp p = scene.gameCtrl.gameProp;
+		p.buyProp(T.Magnet, 1);
+		p.useProp(T.Magnet);
+		scene.gameCtrl.changeState(GameState.State.Pause);
+		Host.Run(16, frame);
+		Assert.True(p.isPropUsing(T.Magnet));
+		scene.gameCtrl.changeState(GameState.State.Over);
+		play();
+		Assert.False(p.isPropUsing(T.Magnet));
+	}
+
+	[Fact]
 	public void NewPackUseReportsAndSoundsAndFailsWithNoneLeft() {
 		start();
 		Host.sounds.Clear();

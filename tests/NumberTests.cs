@@ -35,6 +35,7 @@ public class NumberTests : GameTest {
 	[InlineData("+1234", A.Left, true, 480, "+1,234", 100)]
 	[InlineData("1234567", A.Middle, true, 480, "1,234,567", 52)]
 	[InlineData("12/30", A.Middle, false, 480, "12/30", 76)]
+	[InlineData("1000/300", A.Left, true, 480, "1,000/300", 100)]
 	[InlineData("+123", A.Right, true, 960, "+123", 128)]
 	public void CommasAlignmentAndScale(string num, A align, bool comma, int width, string expected, float firstX) {
 		Host.SetScreen(width, width * 5 / 3);

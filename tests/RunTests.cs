@@ -115,6 +115,32 @@ public class RunTests : GameTest {
 		scene.gameCtrl.changeState(S.Recover);
 		Assert.False(u.uiPlaying.blood.activeSelf);
 		Assert.Equal("2", u.uiPlaying.lifeCount.text);
+		scene.gameCtrl.changeState(S.Crash);
+		play();
+		Assert.False(u.uiPlaying.blood.activeSelf);
+	}
+
+	[Theory]
+	[InlineData(false)]
+	[InlineData(true)]
+	public void ASaveThatUnlocksBuildWealthKeepsItsBonusOnce(bool gameOver) {
+		foreach (A a in new[] { A.VeryFirst, A.DamnIt, A.JazzItUp, A.HolyLight }) {
+			GameData.obtainAchievement((int)a);
+		}
+		GameData.saveGoldAmounts(4900);
+		start();
+		play();
+		UIPlaying.countCoins = 200;
+		if (gameOver) {
+			scene.gameCtrl.changeState(S.Over);
+			u.gameOver();
+		} else {
+			scene.gameCtrl.changeState(S.Pause);
+			scene.gameCtrl.changeState(S.Play);
+			scene.gameCtrl.changeState(S.Pause);
+		}
+		// 4900 + 200 coins + BuildWealth 500
+		Assert.Equal(5600, GameData.goldAmounts);
 	}
 
 	[Fact]

@@ -68,6 +68,18 @@ public class UIListTests : GameTest {
 	}
 
 	[Fact]
+	public void GlideStopsWithoutCreepingBack() {
+		make(1600);
+		drag(400, 404, 408, 408);
+		float last = topEdge;
+		for (int i = 0; i < 60; i++) {
+			Host.Step(frame);
+			Assert.True(topEdge >= last);
+			last = topEdge;
+		}
+	}
+
+	[Fact]
 	public void ShortListStaysAtTop() {
 		make(400);
 		Assert.Equal(800, topEdge, 2);
