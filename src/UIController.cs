@@ -83,7 +83,8 @@ public class UIController : MonoBehaviour
 		preInserScore = (int)UIPlaying.score;
 		
 		// Only the coins gained since the last save are added, so repeated saves within one run do
-		// not double count.
+		// not double count. They are marked saved first, as the save can unlock a bonus that is
+		// saved on its own.
 		int newCoins = UIPlaying.countCoins - UIPlaying.countCoins_PreSave;
 		UIPlaying.countCoins_PreSave = UIPlaying.countCoins;
 		GameData.saveGoldAmounts(GameData.goldAmounts + newCoins);
