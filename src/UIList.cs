@@ -68,18 +68,18 @@ public class UIList : MonoBehaviour
 
     private float slowTimeOutScreen = 0.1f;
 
-    private float[] velocityQueue = new float[8];
+    private float[] velocityQueue = new float[velocityQueueCount];
 
     private void dampMoveInScreen()
     {
         // Also stops when a step overshoots and flips the velocity's sign, so the list never
         // creeps backward.
-        if (Mathf.Abs(this.velocityY) > 0.01f && this.velocityY * (float)this.velocitySign > 0f)
+        if (Mathf.Abs(this.velocityY) > 0.01f && this.velocityY * this.velocitySign > 0f)
         {
             // Constant deceleration against the travel direction. From the 2000 px/s cap the list
             // glides about 1.33 s.
-            this.velocityY -= this.realDeltaTime * (this.slowAccelerationInScreen * (float)this.velocitySign);
-            if (this.velocityY * (float)this.velocitySign < 0f) this.velocityY = 0f;
+            this.velocityY -= this.realDeltaTime * (this.slowAccelerationInScreen * this.velocitySign);
+            if (this.velocityY * this.velocitySign < 0f) this.velocityY = 0f;
         }
         else
         {
@@ -126,15 +126,15 @@ public class UIList : MonoBehaviour
         // Runs once. It is called from both Start and show, in whichever order they come.
         if (!this.isInit)
         {
-            this.topScreen = (float)this.listCamera.pixelHeight;
+            this.topScreen = this.listCamera.pixelHeight;
             this.bottomList = this.bottomScreen;
             // Pixel height of the list: the viewport-unit gap between the bottom and top items
             // scaled by camera height, plus the top item's own inset height. This starts from
             // bottomList = bottomScreen.
-            this.topList = (this.topItem.transform.position.y - this.bottomItem.transform.position.y) * (float)this.listCamera.pixelHeight + (float)this.topItem.pixelInset.height;
+            this.topList = (this.topItem.transform.position.y - this.bottomItem.transform.position.y) * this.listCamera.pixelHeight + this.topItem.pixelInset.height;
             // A list no taller than the screen is locked. Update skips CanNotMove and nothing ever
             // leaves that state, so the lock is permanent.
-            if (this.topList <= (float)this.listCamera.pixelHeight)
+            if (this.topList <= this.listCamera.pixelHeight)
             {
                 this.setState(UIList.ListState.CanNotMove);
             }
@@ -152,7 +152,7 @@ public class UIList : MonoBehaviour
     {
         // Pixels are converted to viewport units. For example, 54 px on a 1080 px camera moves the
         // transform by 0.05.
-        this.transform.position += new Vector3(0f, deltaY / (float)this.listCamera.pixelHeight, 0f);
+        this.transform.position += new Vector3(0f, deltaY / this.listCamera.pixelHeight, 0f);
         this.topList += deltaY;
         this.bottomList += deltaY;
     }
@@ -207,10 +207,10 @@ public class UIList : MonoBehaviour
         }
     }
 
-    private bool slowVeloctiyOutScreen()
+    private bool slowVelocityOutScreen()
     {
         bool result;
-        if (Mathf.Abs(this.velocityY) > 0.01f && this.velocityY * (float)this.velocitySign > 0f)
+        if (Mathf.Abs(this.velocityY) > 0.01f && this.velocityY * this.velocitySign > 0f)
         {
             // The speed is cut by a fixed share of the entry speed each second, so it reaches zero
             // in about slowTimeOutScreen. For example, entering at 1000 px/s loses 10000 px/s² and
@@ -268,19 +268,19 @@ public class UIList : MonoBehaviour
                             this.moveAll(this.offset.y);
                             // Stores the per-frame drag speed in px/s in an 8-slot ring.
                             this.velocityQueue[this.velocityQueueIndex] = this.offset.y / this.realDeltaTime;
-                            this.velocityQueueIndex = (this.velocityQueueIndex + 1) % 8;
+                            this.velocityQueueIndex = (this.velocityQueueIndex + 1) % velocityQueueCount;
                         }
                         else if (Input.GetTouch(0).phase == TouchPhase.Ended || Input.GetTouch(0).phase == TouchPhase.Canceled)
                         {
-                            float num = 0f;
+                            float sum = 0f;
                             for (int i = 0; i < this.velocityQueue.Length; i++)
                             {
-                                num += this.velocityQueue[i];
+                                sum += this.velocityQueue[i];
                             }
                             // The sum is always divided by 8, even if fewer frames were recorded.
                             // A 3-frame flick keeps 3/8 of its speed, and a long drag uses only
                             // its last 8 frames.
-                            this.velocityY = num / 8f;
+                            this.velocityY = sum / velocityQueueCount;
                             for (int j = 0; j < this.velocityQueue.Length; j++)
                             {
                                 this.velocityQueue[j] = 0f;
@@ -314,16 +314,16 @@ public class UIList : MonoBehaviour
                             this.lastPos = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                             this.moveAll(this.offset.y);
                             this.velocityQueue[this.velocityQueueIndex] = this.offset.y / this.realDeltaTime;
-                            this.velocityQueueIndex = (this.velocityQueueIndex + 1) % 8;
+                            this.velocityQueueIndex = (this.velocityQueueIndex + 1) % velocityQueueCount;
                         }
                         else if (Input.GetMouseButtonUp(0))
                         {
-                            float num2 = 0f;
+                            float sum = 0f;
                             for (int k = 0; k < this.velocityQueue.Length; k++)
                             {
-                                num2 += this.velocityQueue[k];
+                                sum += this.velocityQueue[k];
                             }
-                            this.velocityY = num2 / 8f;
+                            this.velocityY = sum / velocityQueueCount;
                             for (int l = 0; l < this.velocityQueue.Length; l++)
                             {
                                 this.velocityQueue[l] = 0f;
@@ -343,7 +343,7 @@ public class UIList : MonoBehaviour
                     }
                     break;
                 case UIList.ListState.OutScreen_SlowVelocity:
-                    if (this.slowVeloctiyOutScreen())
+                    if (this.slowVelocityOutScreen())
                     {
                         this.setState(UIList.ListState.OutScreen_Return);
                     }
@@ -370,9 +370,9 @@ public class UIList : MonoBehaviour
             // Eased offset 0.5·L·(sin(πt/T − π/2) + 1) runs from 0 to L with zero speed at both
             // ends. With T = 0.2 and t = 0.1 it is exactly L/2. Only the change since last frame
             // is applied, so the applied steps add up to the eased offset.
-            float num = this.returnLength * 0.5f * (Mathf.Sin(this.returnTimeFlag * 3.14159274f / this.returnTimeOutScreen - 1.57079637f) + 1f);
-            float deltaY = num - this.preReturnPos;
-            this.preReturnPos = num;
+            float returnPos = this.returnLength * 0.5f * (Mathf.Sin(this.returnTimeFlag * Mathf.PI / this.returnTimeOutScreen - Mathf.PI / 2) + 1f);
+            float deltaY = returnPos - this.preReturnPos;
+            this.preReturnPos = returnPos;
             this.moveAll(deltaY);
             result = false;
         }
