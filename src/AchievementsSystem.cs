@@ -10,8 +10,7 @@ public class AchievementsSystem
 {
 	/// <summary>
 	/// Indexed by the integer value of ACHIVMENT_TYPE, so the order here must match that enum;
-	/// obtainAchievement reads the name at (int)type and onBuyCar checks indices 29 to 34 as the
-	/// six car purchases.
+	/// obtainAchievement reads the name at (int)type.
 	/// </summary>
 	public static AchievementsSystem.AchievementsContent[] achievementsContents = { 
 		new AchievementsSystem.AchievementsContent( "Very First", 50, "Finish one game") , 
@@ -84,46 +83,34 @@ public class AchievementsSystem
 		case ACHIVMENT_TYPE.HittheRoad:
 			// Distance statistic is shown in thousands, e.g. 37500 becomes "(37/100)"; integer
 			// division rounds down.
-			return " (" + (int)GameData.statistics[0] / 1000 + "/100)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.TotalDistance] / 1000 + "/100)";
 		case ACHIVMENT_TYPE.Ohboy:
-			return " (" + (int)GameData.statistics[0] / 1000 + "/10000)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.TotalDistance] / 1000 + "/10000)";
 		case ACHIVMENT_TYPE.KickBack:
 			// Play time statistic is shown in whole minutes, e.g. 650 becomes "(10/10)".
-			return " (" + (int)GameData.statistics[1] / 60 + "/10)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.TotalTime] / 60 + "/10)";
 		case ACHIVMENT_TYPE.Play24_7:
-			return " (" + (int)GameData.statistics[1] / 60 + "/120)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.TotalTime] / 60 + "/120)";
 		case ACHIVMENT_TYPE.BuildWealth:
-		{
 			// Percent of the 5,000 target, since 5000 / 100 = 50; e.g. 2600 coins gives "(52%)".
 			// Values above the target print over 100%.
-			int num = GameData.goldAmounts / 50;
-			return " (" + num + "%)";
-		}
+			return " (" + GameData.goldAmounts / 50 + "%)";
 		case ACHIVMENT_TYPE.SuperSaving:
-		{
 			// Percent of the 100,000 target, since 100000 / 100 = 1000.
-			int num = GameData.goldAmounts / 1000;
-			return " (" + num + "%)";
-		}
+			return " (" + GameData.goldAmounts / 1000 + "%)";
 		case ACHIVMENT_TYPE.Chipin:
-		{
 			// Spent-coin statistic as a percent of 5,000; e.g. 1250 spent gives "(25%)".
-			int num = (int)GameData.statistics[4] / 50;
-			return " (" + num + "%)";
-		}
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount] / 50 + "%)";
 		case ACHIVMENT_TYPE.Spender:
-		{
-			int num = (int)GameData.statistics[4] / 1000;
-			return " (" + num + "%)";
-		}
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount] / 1000 + "%)";
 		case ACHIVMENT_TYPE.SafetyFirst:
-			return " (" + (int)GameData.statistics[2] + "/10)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseHideCount] + "/10)";
 		case ACHIVMENT_TYPE.NoRisk:
-			return " (" + (int)GameData.statistics[2] + "/50)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseHideCount] + "/50)";
 		case ACHIVMENT_TYPE.SeeIt:
-			return " (" + (int)GameData.statistics[3] + "/5)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseDriveFogCount] + "/5)";
 		case ACHIVMENT_TYPE.WorldHD:
-			return " (" + (int)GameData.statistics[3] + "/20)";
+			return " (" + (int)GameData.statistics[(int)STATISTICS_TYPE.UseDriveFogCount] + "/20)";
 		}
 		// Achievements without a counted goal return null, so callers must handle a missing
 		// progress suffix.
@@ -136,13 +123,13 @@ public class AchievementsSystem
 	/// </summary>
 	public static void obtainAchievement(ACHIVMENT_TYPE type)
 	{
-		int num = (int)type;
-		if (!GameData.achivements[num])
+		int index = (int)type;
+		if (!GameData.achivements[index])
 		{
-			Debug.LogWarning("------->>>>>>Obtain achievement:" + AchievementsSystem.achievementsContents[num].name);
+			Debug.LogWarning("------->>>>>>Obtain achievement:" + AchievementsSystem.achievementsContents[index].name);
 			// Stored before listeners run, so a listener that reports the same type again finds it
 			// already unlocked.
-			GameData.obtainAchievement(num);
+			GameData.obtainAchievement(index);
 			for (int i = 0; i < AchievementsSystem.obtainAchievementMethods.Count; i++)
 			{
 				// Null entries in the listener list are skipped rather than invoked.
@@ -181,9 +168,8 @@ public class AchievementsSystem
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.DarkKnight);
 			break;
 		}
-		// Indices 29 to 34 are the six car purchase achievements; the check runs after every
-		// purchase, including car types outside 1 to 6.
-		if (GameData.achivements[34] && GameData.achivements[33] && GameData.achivements[32] && GameData.achivements[31] && GameData.achivements[30] && GameData.achivements[29])
+		// The check runs after every purchase, including car types outside 1 to 6.
+		if (GameData.achivements[(int)ACHIVMENT_TYPE.BlueBird] && GameData.achivements[(int)ACHIVMENT_TYPE.SnowWhite] && GameData.achivements[(int)ACHIVMENT_TYPE.RoseFlame] && GameData.achivements[(int)ACHIVMENT_TYPE.SilverStar] && GameData.achivements[(int)ACHIVMENT_TYPE.HotSand] && GameData.achivements[(int)ACHIVMENT_TYPE.DarkKnight])
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.BigGarage);
 		}
@@ -217,11 +203,11 @@ public class AchievementsSystem
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.DriveTired);
 		}
-		if (GameData.statistics[0] > 100000f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.TotalDistance] > 100000f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.HittheRoad);
 		}
-		if (GameData.statistics[0] > 10000000f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.TotalDistance] > 10000000f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.Ohboy);
 		}
@@ -324,11 +310,11 @@ public class AchievementsSystem
 	/// </summary>
 	public static void onPlayTimeUpdate(float deltaTime)
 	{
-		if (GameData.statistics[1] > 600f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.TotalTime] > 600f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.KickBack);
 		}
-		if (GameData.statistics[1] > 7200f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.TotalTime] > 7200f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.Play24_7);
 		}
@@ -410,16 +396,16 @@ public class AchievementsSystem
 	}
 
 	/// <summary>
-	/// Reads the spent total from statistics slot 4, so that total must already include this spend;
-	/// count is not read.
+	/// Reads the spent total from the UseGoldCount statistic, so that total must already include
+	/// this spend; count is not read.
 	/// </summary>
 	public static void onUseGold(int count)
 	{
-		if (GameData.statistics[4] >= 5000f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount] >= 5000f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.Chipin);
 		}
-		if (GameData.statistics[4] >= 100000f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount] >= 100000f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.Spender);
 		}
@@ -435,19 +421,19 @@ public class AchievementsSystem
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.JazzItUp);
 		}
-		if (GameData.statistics[2] >= 10f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseHideCount] >= 10f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.SafetyFirst);
 		}
-		if (GameData.statistics[2] >= 50f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseHideCount] >= 50f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.NoRisk);
 		}
-		if (GameData.statistics[3] >= 5f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseDriveFogCount] >= 5f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.SeeIt);
 		}
-		if (GameData.statistics[3] >= 20f)
+		if (GameData.statistics[(int)STATISTICS_TYPE.UseDriveFogCount] >= 20f)
 		{
 			AchievementsSystem.obtainAchievement(ACHIVMENT_TYPE.WorldHD);
 		}

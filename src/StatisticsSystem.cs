@@ -8,12 +8,12 @@ public class StatisticsSystem
 	
 	public static void onDistanceUpdate(float deltaDistance)
 	{
-		GameData.statistics[0] += deltaDistance;
+		GameData.statistics[(int)STATISTICS_TYPE.TotalDistance] += deltaDistance;
 	}
 
 	public static void onPlayTimeUpdate(float deltaTime)
 	{
-		GameData.statistics[1] += deltaTime;
+		GameData.statistics[(int)STATISTICS_TYPE.TotalTime] += deltaTime;
 
 	}
 
@@ -22,11 +22,11 @@ public class StatisticsSystem
 		// Other item types are not counted.
 		if(itemType == GameProp.Type.Hide)
 		{
-			GameData.statistics[2]++;
+			GameData.statistics[(int)STATISTICS_TYPE.UseHideCount]++;
 
 		}else if(itemType == GameProp.Type.DriveFog)
 		{
-			GameData.statistics[3]++;
+			GameData.statistics[(int)STATISTICS_TYPE.UseDriveFogCount]++;
 
 		}
 
@@ -34,7 +34,7 @@ public class StatisticsSystem
 
 	public static void onUseGold(int count)
 	{
-		GameData.statistics[4] += count;
+		GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount] += count;
 
 	}
 
