@@ -54,9 +54,8 @@ public class GameProp : MonoBehaviour {
 	public void init(){
 		if (!GameData.achivements [(int)ACHIVMENT_TYPE.JazzItUp]) {
 			for(int i=0;i<propsInPack.Length;i++){
-				// Index 3 is Magnet, so a player without JazzItUp starts with two of every
-				// prop except Magnet.
-				if(i != 3){
+				// A player without JazzItUp starts with two of every prop except Magnet.
+				if(i != (int)Type.Magnet){
 					propsInPack[i] = 2;
 				}
 			}

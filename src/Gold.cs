@@ -11,10 +11,9 @@ public class Gold : MonoBehaviour {
 	private const float goldLength = 1.2f;
 	private const float goldMagnetTime = 0.5f;
 	/// <summary>
-	/// Must stay goldMagnetTime squared (0.5 * 0.5 = 0.25) for the x motion to cover deltaX in
-	/// goldMagnetTime.
+	/// goldMagnetTime squared, so that the x motion covers deltaX in goldMagnetTime.
 	/// </summary>
-	private const float goldMagnetTimeSqure = 0.25f;
+	private const float goldMagnetTimeSquare = goldMagnetTime * goldMagnetTime;
 	private const float rotateSpeed = 4;
 
 	private Car car = null;
@@ -58,7 +57,7 @@ public class Gold : MonoBehaviour {
 		// z moves at constant speed so deltaZ is covered in goldMagnetTime; x speed grows with
 		// time, 2·t·dx/T², so x also covers deltaX by T.
 		float z = gameObject.transform.position.z + MySmoothDeltaTime.deltaTime * (deltaZ / goldMagnetTime);
-		x += MySmoothDeltaTime.deltaTime * (2 * countTime * deltaX / goldMagnetTimeSqure);
+		x += MySmoothDeltaTime.deltaTime * (2 * countTime * deltaX / goldMagnetTimeSquare);
 		gameObject.transform.position = new Vector3 (x, gameObject.transform.position.y, z);
 
 		if(countTime > goldMagnetTime){
@@ -85,7 +84,7 @@ public class Gold : MonoBehaviour {
 		countTime += MySmoothDeltaTime.deltaTime;
 		// Same accelerating x term as goldMagnet but doubled, so it reaches the car's x in about
 		// 0.35 s.
-		x += MySmoothDeltaTime.deltaTime * (2 * countTime * deltaTrackX / goldMagnetTimeSqure) * 2;
+		x += MySmoothDeltaTime.deltaTime * (2 * countTime * deltaTrackX / goldMagnetTimeSquare) * 2;
 		// Moves toward the car's z at the speed fixed on entry; a coin already at the car's z stays.
 		if (deltaTrackZ != 0) z += MySmoothDeltaTime.deltaTime * (deltaTrackZ/Mathf.Abs(deltaTrackZ)) * Mathf.Abs(deltaZ / goldMagnetTime);
 		gameObject.transform.position = new Vector3 (x, gameObject.transform.position.y, z);

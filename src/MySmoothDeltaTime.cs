@@ -7,7 +7,7 @@ class MySmoothDeltaTime
 {
 	// キューの数 これを増やすほど滑らかになる
 	private const int timeQueueCount = 16;
-	private const float timeQueueCount_Reciprocal = 1.0f / 16.0f; // メモリと計算時間のバランスを考えると。。
+	private const float timeQueueCount_Reciprocal = 1.0f / timeQueueCount; // メモリと計算時間のバランスを考えると。。
 
 	public static float deltaTime;
 

@@ -36,7 +36,7 @@ public class RoadBlock : RoadEx
         {
             obj = GameObject.Instantiate(boxTemlateList[0]) as GameObject;
             obj.transform.parent = blockSidesList[0].transform;
-            obj.transform.localPosition = new Vector3(0, 0, 3.5f * (i+1));
+            obj.transform.localPosition = new Vector3(0, 0, oneSideBoxLength * (i+1));
             obj.SetActive(false);
             sideBoxes_L[i] = obj;
         }
@@ -45,7 +45,7 @@ public class RoadBlock : RoadEx
         {
             obj = GameObject.Instantiate(boxTemlateList[1]) as GameObject;
             obj.transform.parent = blockSidesList[1].transform;
-            obj.transform.localPosition = new Vector3(0, 0, 3.5f * (i + 1));
+            obj.transform.localPosition = new Vector3(0, 0, oneSideBoxLength * (i + 1));
             obj.SetActive(false);
             sideBoxes_R[i] = obj;
         }

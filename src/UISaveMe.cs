@@ -111,14 +111,13 @@ public class UISaveMe : UIBase
 		}
 		if(btn == btBuy){
 			isUserOperated=true;
-			// The price is store item 2. The life is bought and used at once, so the stored life
-			// count ends where it began. For example, 500 coins at a price of 300 leaves 200
-			// saved.
-			if(GameData.goldAmounts>=UIStore.itmesPrice[2]){
+			// The life is bought and used at once, so the stored life count ends where it began.
+			// For example, 500 coins at a price of 300 leaves 200 saved.
+			if(GameData.goldAmounts>=UIStore.itmesPrice[(int)GameProp.Type.Life]){
 				isGameOver=false;
 				GameController.instance.gameProp.buyProp(GameProp.Type.Life, 1);
-				GameData.saveGoldAmounts(GameData.goldAmounts-UIStore.itmesPrice[2]);
-				EventManager.onUseGold(UIStore.itmesPrice[2]);
+				GameData.saveGoldAmounts(GameData.goldAmounts-UIStore.itmesPrice[(int)GameProp.Type.Life]);
+				EventManager.onUseGold(UIStore.itmesPrice[(int)GameProp.Type.Life]);
 				GameController.instance.gameProp.useProp(GameProp.Type.Life);
 				hide();
 			}

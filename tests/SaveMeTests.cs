@@ -39,8 +39,8 @@ public class SaveMeTests : GameTest {
 		Assert.False(w.windowYeahObject.activeSelf);
 		Assert.Equal("You have 300 coin(s)", w.buyWindowDescribe.text);
 		w.btBuy.SendMessage("OnClick");
-		Assert.Equal(300 - UIStore.itmesPrice[2], GameData.goldAmounts);
-		Assert.Equal(UIStore.itmesPrice[2], GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount]);
+		Assert.Equal(300 - UIStore.itmesPrice[(int)GameProp.Type.Life], GameData.goldAmounts);
+		Assert.Equal(UIStore.itmesPrice[(int)GameProp.Type.Life], GameData.statistics[(int)STATISTICS_TYPE.UseGoldCount]);
 		Assert.Equal(0, lives);
 		Assert.Equal(S.Recover, GameState.state);
 	}
