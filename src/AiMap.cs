@@ -38,12 +38,12 @@ public class AiMap {
 				count = i;
 				break;
 			}
-			int tempCount = Random.Range(0, tuples.Count);
-			Pair tuple = tuples[tempCount];
+			int tupleIndex = Random.Range(0, tuples.Count);
+			Pair tuple = tuples[tupleIndex];
 			indexs[i].first = tuple.first;
 			if (tuple.second == row)
 			{
-				int ran = 0; ;
+				int ran = 0;
 				if (limitLane == -1)
 				{
 					// Range excludes column - 1, so ran is 0 to 3; 3 is folded to 1, making lane 1
@@ -62,13 +62,11 @@ public class AiMap {
 					}
 					else if (ran == 0)
 					{
-						Pair temp = tuples[tempCount];
-						tuples[tempCount] = new Pair(temp.first, 2);
+						tuples[tupleIndex] = new Pair(tuple.first, 2);
 					}
 					else if (ran == 2)
 					{
-						Pair temp = tuples[tempCount];
-						tuples[tempCount] = new Pair(temp.first, 0);
+						tuples[tupleIndex] = new Pair(tuple.first, 0);
 					}
 				}
 				else
@@ -95,13 +93,11 @@ public class AiMap {
 					{
 						if (ran == 0)
 						{
-							Pair temp = tuples[tempCount];
-							tuples[tempCount] = new Pair(temp.first, 2);
+							tuples[tupleIndex] = new Pair(tuple.first, 2);
 						}
 						else if (ran == 2)
 						{
-							Pair temp = tuples[tempCount];
-							tuples[tempCount] = new Pair(temp.first, 0);
+							tuples[tupleIndex] = new Pair(tuple.first, 0);
 						}
 					}
 				}
@@ -117,12 +113,12 @@ public class AiMap {
 				tuples.Remove(tuple);
 			}
 		}
-		Pair[] indexs2 = new Pair[count];
+		Pair[] picked = new Pair[count];
 		for (int amount = 0; amount < count; amount++)
 		{
-			indexs2[amount] = indexs[amount];
+			picked[amount] = indexs[amount];
 		}
-		return indexs2;
+		return picked;
 	}
 
 	/// <summary>
@@ -209,7 +205,7 @@ public class AiMap {
 		int m = flag.GetLength(0);
 		int n = flag.GetLength(1);
 		Debug.Log("m:" + m + ", n:" + n);
-		int count = 0; ;
+		int count = 0;
 		for (int i = 0; i < m; i++)
 		{
 			count = 0;

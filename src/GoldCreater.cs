@@ -187,13 +187,13 @@ public class GoldCreater : MonoBehaviour {
 		// With 25 coins the S peaks at right edge by coin 6.25 and left edge by coin 18.75.
 		keyframes[1] = new Keyframe(0.25f * countGold_S_Shape, rightEdge);
 		keyframes[2] = new Keyframe(0.75f * countGold_S_Shape, leftEdge);
-		keyframes[3] = new Keyframe((float)countGold_S_Shape, 0);
+		keyframes[3] = new Keyframe(countGold_S_Shape, 0);
 		curve_S_Shape = new AnimationCurve (keyframes);
 
 		keyframes[0] = new Keyframe(0, 0);
 		keyframes[1] = new Keyframe(0.25f * countGold_S_Shape, leftEdge);
 		keyframes[2] = new Keyframe(0.75f * countGold_S_Shape, rightEdge);
-		keyframes[3] = new Keyframe((float)countGold_S_Shape, 0);
+		keyframes[3] = new Keyframe(countGold_S_Shape, 0);
 		curve_Opposite_S_Shape = new AnimationCurve (keyframes);
 
 		keyframes = new Keyframe[3];

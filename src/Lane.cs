@@ -8,11 +8,9 @@ public class Lane
 
 	public static float convertToXpos (int type)
 	{
-		float xpos = 0;
 		// Lanes are 4.2 apart and centred on TrackNum. With TrackNum 3: Left -4.2, Middle 0, Right
 		// 4.2.
-		xpos = ((type * 2) + 1 - X_Global.Instance.TrackNum) * 2.1f;
-		return xpos;
+		return ((type * 2) + 1 - X_Global.Instance.TrackNum) * 2.1f;
 	}
 
 	public static int inLane (float pos)

@@ -24,6 +24,6 @@ public class MuzzleFlash : MonoBehaviour
 		transform.localScale = originScale * Random.Range (0.5f, 1.5f);
 
 		// z軸で回転
-		transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, (float)Random.Range (0, 90));
+		transform.localEulerAngles = new Vector3 (transform.localEulerAngles.x, transform.localEulerAngles.y, Random.Range (0, 90));
 	}
 }

@@ -74,7 +74,6 @@ public class UIAchievements : UIBase {
 		this.gameObject.SetActive(true);
 
 		init();
-		ACHIVMENT_TYPE achType;
 		// The cast to ACHIVMENT_TYPE assumes the enum values match the content array indices.
 		for(int i=0; i < this.listItems.Length; ++i)
 		{
@@ -86,9 +85,8 @@ public class UIAchievements : UIBase {
 			else
 			{
 				this.listItems[i].setUnCompleteAchievement();
-				achType = (ACHIVMENT_TYPE)i;
 				// Incomplete achievements show their progress appended to the name.
-				this.listItems[i].Name.text = AchievementsSystem.achievementsContents[i].name+AchievementsSystem.getAchievementProgress(achType);
+				this.listItems[i].Name.text = AchievementsSystem.achievementsContents[i].name+AchievementsSystem.getAchievementProgress((ACHIVMENT_TYPE)i);
 			}
 		}
 
